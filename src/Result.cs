@@ -1,0 +1,8 @@
+/// <summary>
+/// The scene that a ResultButton leads to.
+/// </summary>
+public enum Result
+{
+    title,
+    stageSelect,
+}
