@@ -810,7 +810,7 @@ public class LotteryController : MonoBehaviour
 
             // First click: accepted only when no start point is pending and this pole has no rung
             // end nearby.
-            if (SetLineJugNearPoint(lotLong * spherePostionPersent.y, lot) && !step1)
+            if (SetLineJugNearPoint(lotLong * (spherePostionPersent.y / 2 + 0.5f), lot) && !step1)
             {
                 if (Input.GetMouseButtonDown(0))
                 {//ラインが引かれてもよく、線が引かれていないかつ押されていたら
@@ -822,7 +822,7 @@ public class LotteryController : MonoBehaviour
                 // A blocked spot with no pending start point passes maouse as false to the cursor.
                 maouse = false;
             }
-            else if(SetLineJugNearPoint(lotLong * spherePostionPersent.y, lot) && SetLineJugSetPoint(step1V * lotLong, lotLong * (((float)spherePostionPersent.y / 2) + 0.5f),step1Lot, lot))
+            else if(SetLineJugNearPoint(lotLong * (spherePostionPersent.y / 2 + 0.5f), lot) && SetLineJugSetPoint(step1V * lotLong, lotLong * (((float)spherePostionPersent.y / 2) + 0.5f),step1Lot, lot))
             {
                 maouse = true;
                 if (Input.GetMouseButtonDown(0))
