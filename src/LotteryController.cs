@@ -310,7 +310,7 @@ public class LotteryController : MonoBehaviour
             }
         }
 
-        Sphere.GetComponent<SphereController>().SetIni(new Vector3(0, 0, 0), false);
+        SphereData.GetComponent<SphereController>().SetIni(new Vector3(0, 0, 0), false);
 
         for (int i = 0; i < lotLine; i++)
         {
