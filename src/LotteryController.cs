@@ -86,7 +86,7 @@ public class LotteryController : MonoBehaviour
         Generator = GetComponent<LotteryGenerator>().gameObject;
 
         // This cursor instance is moved every frame by SetLot.
-        SphereData = Instantiate(Sphere, transform) as GameObject;
+        SphereData = Instantiate(Sphere, transform);
         SphereData.GetComponent<SphereController>().SetIni(new Vector3(0, 0, 0), false);
 
 
@@ -822,7 +822,7 @@ public class LotteryController : MonoBehaviour
                 // A blocked spot with no pending start point passes maouse as false to the cursor.
                 maouse = false;
             }
-            else if(SetLineJugNearPoint(lotLong * (spherePostionPersent.y / 2 + 0.5f), lot) && SetLineJugSetPoint(step1V * lotLong, lotLong * (((float)spherePostionPersent.y / 2) + 0.5f),step1Lot, lot))
+            else if(SetLineJugNearPoint(lotLong * (spherePostionPersent.y / 2 + 0.5f), lot) && SetLineJugSetPoint(step1V * lotLong, lotLong * ((spherePostionPersent.y / 2) + 0.5f),step1Lot, lot))
             {
                 maouse = true;
                 if (Input.GetMouseButtonDown(0))
@@ -859,13 +859,13 @@ public class LotteryController : MonoBehaviour
             step1Lot = lod;
             // Maps -1..1 to 0..1. Example: 0.5 gives 0.75, which becomes height 75 with lotLong =
             // 100.
-            step1V = ((float)postion / 2) + 0.5f; ;
+            step1V = (postion / 2) + 0.5f;
         }
         else if (flag && !step2)//引いてよく２つ目が引かれていないか
         {
             step2 = true;
             step2Lot = lod;
-            step2V = ((float)postion / 2) + 0.5f; ;
+            step2V = (postion / 2) + 0.5f;
             if (step1 && step2)
             {
                 float pos1 = step1V * lotLong;

@@ -412,7 +412,7 @@ public class LotteryGenerator : MonoBehaviour
                 line.y = tyousei / sizeKuzi;
                 line.z = 0.4f / sizeKuzi;
 
-                GameObject kuziA = Instantiate(Kuzi, transform) as GameObject;
+                GameObject kuziA = Instantiate(Kuzi, transform);
                 kuziA.GetComponent<KuziController>().SetIni(
                     randV2,
                     line,
@@ -449,7 +449,7 @@ public class LotteryGenerator : MonoBehaviour
         line.y = 10 / sizeKuzi;
         line.z = 0.4f / sizeKuzi;
 
-        kuziA = Instantiate(Kuzi, transform) as GameObject;
+        kuziA = Instantiate(Kuzi, transform);
         kuziA.GetComponent<KuziController>().SetIni(
             kaisu,
             line,
