@@ -23,8 +23,7 @@ public class KuziController : MonoBehaviour
         transform.localRotation = Quaternion.Euler(0, 0, angle);
         transform.position = postion;
 
-        Vector3 scaleAnser = scale; scaleAnser += new Vector3(0, 0, 0);
-        transform.localScale = scaleAnser;
+        transform.localScale = scale;
     }
 
     /// <summary>
@@ -35,8 +34,7 @@ public class KuziController : MonoBehaviour
     {
         transform.position = postion;
 
-        Vector3 scaleAnser = scale;
-        transform.localScale = scaleAnser;
+        transform.localScale = scale;
 
         float eu1 = ChangeData.RadToDeg(ChangeData.Vector2ToAngle(new Vector2(angle.x, angle.y)));
         float eu2 = 0;
