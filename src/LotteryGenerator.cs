@@ -370,8 +370,8 @@ public class LotteryGenerator : MonoBehaviour
                 float point2Zmam = lineData[i].lot2Postion.z;
 
                 //回転を決める(二点から求めた方向ベクトル）
-                Vector3 randV2 = new Vector3(point1XMam, point1Ymam, point1Zmam) - new Vector3(point2XMam, point2Ymam, point2Zmam);
-                Quaternion q = Quaternion.LookRotation(randV2, transform.up);
+                Vector3 direction = new Vector3(point1XMam, point1Ymam, point1Zmam) - new Vector3(point2XMam, point2Ymam, point2Zmam);
+                Quaternion q = Quaternion.LookRotation(direction, transform.up);
                 //線の長さをだす
                 Vector3 postion;
                 postion.x = point1XMam - point2XMam;
@@ -385,11 +385,11 @@ public class LotteryGenerator : MonoBehaviour
                 vecA.z = (point1Zmam + point2Zmam) * 0.5f;
 
                 //chengeは畳み込んだベクトルを使って変化を直前計算する変数
-                Vector3 change = randV2;
-                // change keeps the raw difference; only randV2 is normalized.
-                randV2.Normalize();
+                Vector3 change = direction;
+                // change keeps the raw difference; only direction is normalized.
+                direction.Normalize();
                 float tyousei = 0;
-                // change.y / randV2.y equals the full length of the difference. Example: (3, 4, 0)
+                // change.y / direction.y equals the full length of the difference. Example: (3, 4, 0)
                 // normalizes to (0.6, 0.8, 0), and 4 / 0.8 = 5. For a level rung this ratio is
                 // unstable, so the x difference is used instead.
                 if (Mathf.Abs(change.y) <= 0.0005f)
@@ -401,7 +401,7 @@ public class LotteryGenerator : MonoBehaviour
                 {
                     //引かれた線の太さを調整する
                     //線の斜めを調整すし、引かれた線の太さを調整する
-                    tyousei = change.y / randV2.y;
+                    tyousei = change.y / direction.y;
                 }
 
 
@@ -414,7 +414,7 @@ public class LotteryGenerator : MonoBehaviour
 
                 GameObject kuziA = Instantiate(Kuzi, transform);
                 kuziA.GetComponent<KuziController>().SetIni(
-                    randV2,
+                    direction,
                     line,
                     vecA
                     );
