@@ -371,7 +371,6 @@ public class LotteryGenerator : MonoBehaviour
 
                 //回転を決める(二点から求めた方向ベクトル）
                 Vector3 direction = new Vector3(point1XMam, point1Ymam, point1Zmam) - new Vector3(point2XMam, point2Ymam, point2Zmam);
-                Quaternion q = Quaternion.LookRotation(direction, transform.up);
                 //線の長さをだす
                 Vector3 postion;
                 postion.x = point1XMam - point2XMam;

@@ -184,8 +184,6 @@ namespace UnityEngine
             get => rotation.eulerAngles;
             set => rotation = Quaternion.Euler(value.x, value.y, value.z);
         }
-
-        public Vector3 up => rotation * new Vector3(0, 1, 0);
     }
 
     public class Collider : Component
