@@ -25,7 +25,7 @@ public class ObstacleCamera : MonoBehaviour
             {
                 // Slerp with 0.5 * deltaTime gives a gradual turn that depends on frame rate, not
                 // a snap.
-                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPlayer.gameObject.transform.position - transform.position), 0.5f * Time.deltaTime);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetPlayer.transform.position - transform.position), 0.5f * Time.deltaTime);
             }
             else
             {
